@@ -1,0 +1,35 @@
+using UnityEngine;
+[System.Serializable]
+
+
+public class mbpdwin : MonoBehaviour 
+{
+    public float StartX, StartZ, mbjdy;
+    public float CarX, CarZ, cejdy;
+
+
+
+	// Use this for initialization
+	void Start () 
+    {
+        // The start pose is read once at Start, so moving this marker later does not move the
+        // finish check.
+        mbjdy = transform.localEulerAngles.y;
+        StartX = transform.position.x;
+        StartZ = transform.position.z;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+
+        CarX = CarController.LastX;
+        CarZ = CarController.LastZ;
+        cejdy = CarController.cejdy;
+        // The finish needs the player nearly stopped, within 1.5 units on x and z and 2 degrees of
+        // heading; the heading test does not wrap, so 359 against 1 fails.
+        if (Mathf.Abs(CarController.ShownSpeed)<0.05f && Mathf.Abs(CarX - StartX)<1.5f && Mathf.Abs(CarZ - StartZ) < 1.5f && Mathf.Abs(cejdy - mbjdy) < 2)
+            CarController.kais = 2;
+	
+	}
+}
