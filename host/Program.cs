@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+
+// The game's start: menu choices as arguments; then each line of input holds the keys to hold
+// and, last, how many frames to hold them.
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        Game.Start(args);
+        Engine.Frame();
+        Console.WriteLine(Game.Status());
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+                continue;
+            if (!int.TryParse(words[^1], out int frames))
+            {
+                Console.WriteLine("give the keys to hold, then how many frames, e.g. 'w a 30'");
+                continue;
+            }
+            for (int i = 0; i < frames; i++)
+                Engine.Frame(words[..^1]);
+            Console.WriteLine(Game.Status());
+        }
+    }
+}
