@@ -16,11 +16,7 @@ public static class Program
             var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0)
                 continue;
-            if (!int.TryParse(words[^1], out int frames))
-            {
-                Console.WriteLine("give the keys to hold, then how many frames, e.g. 'w a 30'");
-                continue;
-            }
+            int frames = int.Parse(words[^1]);
             for (int i = 0; i < frames; i++)
                 Engine.Frame(words[..^1]);
             Console.WriteLine(Game.Status());

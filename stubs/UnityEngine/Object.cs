@@ -111,7 +111,7 @@ namespace UnityEngine
             set => angles = new Vector3(Wrap(value.x), Wrap(value.y), Wrap(value.z));
         }
 
-        public Vector3 eulerAngles { get => localEulerAngles; set => localEulerAngles = value; }
+        public Vector3 eulerAngles => localEulerAngles;
 
         public Quaternion rotation
         {

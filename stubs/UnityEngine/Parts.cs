@@ -7,7 +7,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material shared;
-        public Material material { get => shared ??= new Material(); set => shared = value; }
+        public Material material => shared ??= new Material();
     }
 
     public class Material : Object
