@@ -248,7 +248,7 @@ public class CarController : MonoBehaviour
 
                 // Between 1 and 5 degrees off, the previous direction is kept, so the AI keeps
                 // turning 2 degrees per frame until within 1 degree.
-                if (Mathf.Abs(HeadingDeg - TargetYaw) < 1)
+                if (Mathf.Abs(HeadingDeg - TargetYaw) <= 1)
                 {
                     aifx = 0; TurnTicks = 0; 
              

@@ -27,8 +27,8 @@ public class mbpdwin : MonoBehaviour
         CarZ = CarController.LastZ;
         cejdy = CarController.cejdy;
         // The finish needs the player nearly stopped, within 1.5 units on x and z and 2 degrees of
-        // heading; the heading test does not wrap, so 359 against 1 fails.
-        if (Mathf.Abs(CarController.ShownSpeed)<0.05f && Mathf.Abs(CarX - StartX)<1.5f && Mathf.Abs(CarZ - StartZ) < 1.5f && Mathf.Abs(cejdy - mbjdy) < 2)
+        // heading; the heading test wraps, so 359 against 0 passes.
+        if (Mathf.Abs(CarController.ShownSpeed)<0.05f && Mathf.Abs(CarX - StartX)<1.5f && Mathf.Abs(CarZ - StartZ) < 1.5f && (Mathf.Abs(cejdy - mbjdy) < 2 || Mathf.Abs(cejdy - mbjdy) > 358))
             CarController.kais = 2;
 	
 	}

@@ -183,6 +183,9 @@ public class JobTests
         Assert.Equal(2, ai.transform.localEulerAngles.y, 3);
         Run(45);
         Assert.Equal(90, ai.transform.localEulerAngles.y, 3);
+        ai.TargetYaw = 97;
+        Run(10);
+        Assert.Equal(96, ai.transform.localEulerAngles.y, 3);
     }
 
     [Fact]
