@@ -90,7 +90,7 @@ public class CarController : MonoBehaviour
                 danqitt++;
                 if (danqitt > 20)
                 {
-                    danqil = danqil + (float)1;
+                    danqil = danqil + 1;
                     danqitt = 0;
                 }
             }

@@ -20,6 +20,6 @@ public class lunzhuan : MonoBehaviour
     {
         // qice is the first CarController found in the scene, so the wheel turns with that car's
         // speed, 23 degrees per unit of speed per frame, not scaled by frame time.
-        transform.Rotate(Vector3.right * (qice.speed*(float)23));
+        transform.Rotate(Vector3.right * (qice.speed*23));
     }
 }
