@@ -36,7 +36,7 @@ public class CarController : MonoBehaviour
 
     
 
-    public int RandomTimer;
+    public int BoostThreshold;
     public float LapCheckpoint, LapProgress;
   
     public int lucshuliang;
@@ -230,8 +230,8 @@ public class CarController : MonoBehaviour
                 // When the meter is near empty the AI picks a new random threshold from 60 to 179,
                 // and boosts once the meter passes it.
                 if (danqil < 2)
-                    RandomTimer = Random.Range(60, 180);
-                if (danqil > RandomTimer)
+                    BoostThreshold = Random.Range(60, 180);
+                if (danqil > BoostThreshold)
                     danqifang = 1;
 
                 // Inside 180 degrees the AI turns toward the larger angle; beyond that it turns

@@ -15,13 +15,13 @@ public class SmoothFollow : MonoBehaviour
 	//水平转动时的速度
     public float rotationDamping = 3.0f;  
     public string mubiao = "blldmb";
-    private GameObject Camrea;
+    private GameObject MainCameraa;
     //LateUpdate方法在Update方法执行结束之后执行，在下一帧相应的
     //相机已经移动了，而物体还在原来相机看到的位置
     void Start()
     {
           mubiao = ProjectileLauncher.SharedTargetName;
-       Camrea = GameObject.Find ("Cameraa");//查找物体Cameraa
+       MainCameraa = GameObject.Find ("Cameraa");//查找物体Cameraa
        // target is looked up by the name ProjectileLauncher chose in its own Start; if that Start
        // has not run yet, the static still holds its initializer, and a name with no scene object
        // makes Find return null and .transform throw.

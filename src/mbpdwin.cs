@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class mbpdwin : MonoBehaviour 
 {
-    public float StartX, StartZ, mbjdy;
+    public float MarkerX, MarkerZ, mbjdy;
     public float CarX, CarZ, cejdy;
 
 
@@ -12,11 +12,11 @@ public class mbpdwin : MonoBehaviour
 	// Use this for initialization
 	void Start () 
     {
-        // The start pose is read once at Start, so moving this marker later does not move the
+        // The marker's pose is read once at Start, so moving this marker later does not move the
         // finish check.
         mbjdy = transform.localEulerAngles.y;
-        StartX = transform.position.x;
-        StartZ = transform.position.z;
+        MarkerX = transform.position.x;
+        MarkerZ = transform.position.z;
 	}
 	
 	// Update is called once per frame
@@ -28,7 +28,7 @@ public class mbpdwin : MonoBehaviour
         cejdy = CarController.cejdy;
         // The finish needs the player nearly stopped, within 1.5 units on x and z and 2 degrees of
         // heading; the heading test wraps, so 359 against 0 passes.
-        if (Mathf.Abs(CarController.ShownSpeed)<0.05f && Mathf.Abs(CarX - StartX)<1.5f && Mathf.Abs(CarZ - StartZ) < 1.5f && (Mathf.Abs(cejdy - mbjdy) < 2 || Mathf.Abs(cejdy - mbjdy) > 358))
+        if (Mathf.Abs(CarController.ShownSpeed)<0.05f && Mathf.Abs(CarX - MarkerX)<1.5f && Mathf.Abs(CarZ - MarkerZ) < 1.5f && (Mathf.Abs(cejdy - mbjdy) < 2 || Mathf.Abs(cejdy - mbjdy) > 358))
             CarController.kais = 2;
 	
 	}

@@ -174,8 +174,8 @@ public class JobTests
         ai.nandu = 0.5f;
         Run(100);
         Assert.InRange(ai.speed, 0.073f, 0.077f);
-        Assert.InRange(ai.RandomTimer, 60, 179);
-        ai.danqil = ai.RandomTimer + 1;
+        Assert.InRange(ai.BoostThreshold, 60, 179);
+        ai.danqil = ai.BoostThreshold + 1;
         Run(1);
         Assert.Equal(1, ai.danqifang);
         ai.TargetYaw = 90;
