@@ -2,10 +2,10 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of ../shared/JOBS.md, then the rules they rest on; each runs level yx1 as the
-// start program builds it. The engine is one static scene, so the tests share one class and run
-// one at a time.
-public class JobTests
+// One test for each of the game's features, then the rules they rest on; each runs level yx1 as
+// the start program builds it. The engine is one static scene, so the tests share one class and
+// run one at a time.
+public class GameTests
 {
     // The menu choices, then the loading screen's frame: level yx1 is loaded, not yet started.
     static void Play(params string[] choices)
